@@ -1,0 +1,5 @@
+namespace JalvaRix {
+    public static class Converters {
+        public static GamePageViewModel Model;
+    }
+}
