@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using TicTacToeLib;
 using System.Windows;
-using FirstFloor.ModernUI.Windows.Navigation;
 using FirstFloor.ModernUI.Windows.Controls;
 
 namespace JalvaRix

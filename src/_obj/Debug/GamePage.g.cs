@@ -9,10 +9,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-using FirstFloor.ModernUI;
-using FirstFloor.ModernUI.Windows;
 using FirstFloor.ModernUI.Windows.Controls;
-using FirstFloor.ModernUI.Windows.Navigation;
 using System;
 using System.Diagnostics;
 using System.Windows;
@@ -59,6 +56,7 @@ namespace JalvaRix {
             InitializeComponent();
             GamePageViewModel model = new GamePageViewModel();
             this.DataContext = model;
+            Converters.Model = model;
         }
         
         /// <summary>
