@@ -170,7 +170,7 @@ namespace JalvaRix
         {
             Board.ResetBoard();
             _Zug = 0;
-            for (int i = 1; i <= 9; i++)
+            for (int i = 1; i <= _Fields; i++)
             {
                 _fieldLabels[i] = "?";
                 _fieldEnabled[i] = true;
@@ -237,7 +237,7 @@ namespace JalvaRix
         {
             int Index = 0;
             if (int.TryParse((string)Parameter, out Index))
-                if (Index >= 1 && Index <= 9)
+                if (Index >= 1 && Index <= _Fields)
                 {
                     if (!Board.IsOccupied(Index - 1))
                     {
