@@ -184,10 +184,9 @@ namespace JalvaRix
         /// </summary>
         private void NotifyField(int index)
         {
-            string s = index.ToString();
-            OnPropertyChanged(string.Format("Field{0}Label", s));
-            OnPropertyChanged(string.Format("Field{0}Enabled", s));
-            OnPropertyChanged(string.Format("Field{0}Brush", s));
+            OnPropertyChanged(string.Format("Field{0}Label", index));
+            OnPropertyChanged(string.Format("Field{0}Enabled", index));
+            OnPropertyChanged(string.Format("Field{0}Brush", index));
         }
      
         private void StartGame()
@@ -263,7 +262,7 @@ namespace JalvaRix
                 }
                 else
                     MessageBox.Show(string.Format(
-                        "Es wurde ein falscher Parameter eingegeben: {0}", (string)Parameter));
+                        "Es wurde ein falscher Parameter eingegeben: {0}", Parameter));
         }
                              
         /// <summary>
